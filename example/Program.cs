@@ -1,4 +1,4 @@
-// The start, doing Unity's part: loads a scene, sends Awake and Start, then runs a frame a line (see README).
+// The start: does Unity's part (see README).
 using System;
 using System.Linq;
 using UnityEngine;

@@ -6,16 +6,16 @@ public class CEvent { public object dispatcher, data; }
 
 public class EventDispatcher
 {
-	Dictionary<string, Action<CEvent>> listeners = new Dictionary<string, Action<CEvent>>();
+	Dictionary<string, Action<CEvent>> listeners = new();
 	public void addEventListener(string name, Action listener) => addEventListener(name, e => listener());
 	public void addEventListener(string name, Action<CEvent> listener) => listeners[name] = listeners.GetValueOrDefault(name) + listener;
 	public void removeEventListener(string name, Action<CEvent> listener) => listeners[name] -= listener;
-	public void dispatch(string name, object data = null) { listeners.GetValueOrDefault(name)?.Invoke(new CEvent { dispatcher = this, data = data }); }
+	public void dispatch(string name, object data = null) => listeners.GetValueOrDefault(name)?.Invoke(new CEvent { dispatcher = this, data = data });
 }
 
 public class AndroidAdMobController : EventDispatcher
 {
-	public static AndroidAdMobController instance = new AndroidAdMobController();
+	public static AndroidAdMobController instance = new();
 	public string interstitialUnit;
 	public bool loaded;
 	public void Init(string bannerUnit, string interstitialUnit) => SetInterstisialsUnitID(interstitialUnit);
@@ -42,14 +42,14 @@ public class AndroidAdBanner
 
 public class AndroidGoogleAnalytics
 {
-	public static AndroidGoogleAnalytics instance = new AndroidGoogleAnalytics();
+	public static AndroidGoogleAnalytics instance = new();
 	public bool tracking;
 	public void StartTracking() { Console.WriteLine("analytics: tracking"); tracking = true; }
 }
 
 public class GooglePlayConnection : EventDispatcher
 {
-	public static GooglePlayConnection instance = new GooglePlayConnection();
+	public static GooglePlayConnection instance = new();
 	public void connect() { Console.WriteLine("sign-in: connect"); dispatch("player_connected"); }
 }
 

@@ -17,10 +17,10 @@ namespace UnityEngine
 
 	public class GameObject
 	{
-		public static List<GameObject> all = new List<GameObject>();
+		public static List<GameObject> all = new();
 		public string name;
 		public bool activeSelf = true;
-		List<Component> components = new List<Component>();
+		List<Component> components = new();
 
 		public GameObject(string name) { this.name = name; all.Add(this); }
 		public void SetActive(bool value) => activeSelf = value;

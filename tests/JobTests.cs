@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Program;
 
-// One test a job, through the start's Load and Frame; one class, as the state is shared.
+// One test a job; one class, as the state is shared.
 public class JobTests
 {
 	const string store = "https://play.google.com/store/apps/details?id=";
