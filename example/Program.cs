@@ -41,6 +41,7 @@ public static class Program
 		}
 		Send("Awake");
 		Send("Start");
+		if (AndroidAdMobController.instance.loaded) AndroidAdMobController.instance.dispatch("on_interstitial_ad_loaded");
 	}
 
 	public static void Frame(string line)

@@ -75,8 +75,7 @@ public class AppExit : MonoBehaviour
 		(e.dispatcher as AndroidDialog).removeEventListener("complete", OnDialogClose);
 
 		switch((AndroidDialogResult) e.data) {
-		// The app does not quit here. It quits when the ad closes.
-		case AndroidDialogResult.YES: AndroidAdMobController.instance.ShowInterstitialAd();;break;
+		case AndroidDialogResult.YES: if(IsInterstisialsAdReady) AndroidAdMobController.instance.ShowInterstitialAd(); else Application.Quit();break;
 		case AndroidDialogResult.CLOSED:
 			break;
 			

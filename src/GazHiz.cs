@@ -29,7 +29,7 @@ public class GazHiz : MonoBehaviour
 			gameObject.GetComponent<UISprite>().spriteName = "PalancaForward";
 			gameObject.GetComponent<UIButton>().normalSprite = "PalancaForward";
 			Manager.Objects.vites = false;
-			Manager.Objects.gaz = 1f;
+			Manager.Objects.gaz = 0f;
 			Manager.Objects.geri = 0f;
 		}
 	}

@@ -20,7 +20,7 @@ public class AndroidAdMobController : EventDispatcher
 	public bool loaded;
 	public void Init(string bannerUnit, string interstitialUnit) => SetInterstisialsUnitID(interstitialUnit);
 	public void SetInterstisialsUnitID(string unit) => Console.WriteLine("ads: unit " + (interstitialUnit = unit));
-	public void LoadInterstitialAd() { Console.WriteLine("ads: interstitial loaded"); loaded = true; dispatch("on_interstitial_ad_loaded"); }
+	public void LoadInterstitialAd() { Console.WriteLine("ads: interstitial loaded"); loaded = true; }
 
 	public void ShowInterstitialAd()
 	{
@@ -37,7 +37,6 @@ public class AndroidAdBanner
 {
 	public bool shown;
 	public void Show() { Console.WriteLine("ads: banner shown"); shown = true; }
-	public override string ToString() => shown ? "shown" : "hidden";
 }
 
 public class AndroidGoogleAnalytics

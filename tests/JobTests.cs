@@ -33,6 +33,10 @@ public class JobTests
 		Run("aMainMenu", "Escape");
 		Assert.Equal("Exit / Are you sure? / Yes / No", AndroidDialog.current.text);
 		Frame("YES");
+		Assert.True(Application.quit && !AndroidAdMobController.instance.loaded);
+		Application.quit = false;
+		Frame("Escape");
+		Frame("YES");
 		Assert.True(Application.quit);
 	}
 
@@ -71,7 +75,7 @@ public class JobTests
 		Lever("PalancaReverse", true, 0);
 		Frame("Gaz OnPress true");
 		Frame("Vites changeGear");
-		Lever("PalancaForward", false, 1);
+		Lever("PalancaForward", false, 0);
 	}
 
 	[Fact]
